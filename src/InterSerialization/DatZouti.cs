@@ -20,7 +20,7 @@ namespace InterSerialization
             //      "DateCreation":"\/Date(1349681660000+0800)\/"
             //  本地：
             //      "yyyy-MM-dd HH:mm:ss"
-            string pat = @"\\\\/Date\((\d+)([\+\d]+)?\)\\\\/";
+            string pat = @"\\/Date\((\d+)([\+\d]+)?\)\\/";
             Match m = Regex.Match(konteni, pat);
             if (m.Success)
             {
