@@ -18,12 +18,12 @@ namespace InterSerialization.Tests
         {
             OTest otest = new OTest("untyped");
 
-            OTest back = formatter.Deseryalize<OTest>(formatter.Seryalize((object)otest));
-            AssertSame(otest, back);
+            string text = formatter.Seryalize((object)otest);
+            AssertSame(otest, formatter.Deseryalize<OTest>(text));
 
             byte[] bytes = formatter.Seryalize(otest, typeof(OTest));
             if (formatter is BinFomate) AssertSame(otest, (OTest)new BinaryFormatter().Deserialize(new MemoryStream(bytes)));
-            else Assert.Equal(Encoding.UTF8.GetBytes(formatter.Seryalize((object)otest)), bytes);
+            else Assert.Equal(Encoding.UTF8.GetBytes(text), bytes);
         }
 
         private static void AssertSame(OTest expected, OTest actual)
