@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 
@@ -60,7 +61,27 @@ namespace InterSerialization
         {
             MemoryStream stream = new MemoryStream(Latin1.GetBytes(konteni));
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new TipBinder(typeof(T));
             return (T)formatter.Deserialize(stream);
+        }
+
+        /// <summary>
+        /// 只让序列中的目标对象类型被建立，其它类型一律拒绝
+        /// </summary>
+        private sealed class TipBinder : SerializationBinder
+        {
+            private readonly Type tip;
+
+            public TipBinder(Type tip)
+            {
+                this.tip = tip;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == tip.FullName) return tip;
+                throw new SerializationException(typeName);
+            }
         }
     }
 }

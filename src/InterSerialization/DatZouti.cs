@@ -22,7 +22,7 @@ namespace InterSerialization
             //      "yyyy-MM-dd HH:mm:ss"
             string pat = @"\\/Date\((\d+)([\+\d]+)?\)\\/";
             Match m = Regex.Match(konteni, pat);
-            if (m.Success)
+            while (m.Success)
             {
                 string roliTemp = string.Empty;
 
@@ -34,8 +34,9 @@ namespace InterSerialization
                 dt = dt.ToLocalTime();
 
                 //  本地：
-                roliTemp = Regex.Replace(konteni, pat, dt.ToString("yyyy-MM-dd HH:mm:ss"));
-                if (!string.IsNullOrEmpty(roliTemp)) return roliTemp;
+                roliTemp = new Regex(pat).Replace(konteni, dt.ToString("yyyy-MM-dd HH:mm:ss"), 1);
+                if (!string.IsNullOrEmpty(roliTemp)) konteni = roliTemp;
+                m = Regex.Match(konteni, pat);
             }
 
             return konteni;
@@ -56,7 +57,7 @@ namespace InterSerialization
             Regex regex = new Regex(pat);
             Match m = regex.Match(konteni);
 
-            if (m.Success)
+            while (m.Success)
             {
                 string roliTemp = string.Empty;
 
@@ -67,8 +68,9 @@ namespace InterSerialization
                     TimeSpan ts = dtObjeck - DateTime.Parse("1970-01-01");
                     roliTemp = string.Format(@"\/Date({0}+0800)\/", ts.TotalMilliseconds);
                     //  替换回去
-                    konteni = Regex.Replace(konteni, pat, roliTemp);
+                    konteni = regex.Replace(konteni, roliTemp, 1);
                 }
+                m = regex.Match(konteni);
             }
 
             return konteni;

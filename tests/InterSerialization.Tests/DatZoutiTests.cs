@@ -15,6 +15,9 @@ namespace InterSerialization.Tests
             Assert.Equal("\"DateModification\":\"\\/Date(" + ms + "+0800)\\/\"", json);
             Assert.Equal(local, json.FromJsonDateString());
 
+            string two = local + ",\"DateCreation\":\"2013-01-01 00:00:00\"";
+            Assert.Equal(two, two.ToJsonDateString().FromJsonDateString());
+
             string expected = DateTimeOffset.FromUnixTimeMilliseconds(1349681660000).LocalDateTime.ToString("yyyy-MM-dd HH:mm:ss");
             Assert.Equal("\"DateCreation\":\"" + expected + "\"", "\"DateCreation\":\"\\/Date(1349681660000+0800)\\/\"".FromJsonDateString());
         }

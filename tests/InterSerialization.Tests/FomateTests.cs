@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using Xunit;
@@ -24,6 +26,13 @@ namespace InterSerialization.Tests
             byte[] bytes = formatter.Seryalize(otest, typeof(OTest));
             if (formatter is BinFomate) AssertSame(otest, (OTest)new BinaryFormatter().Deserialize(new MemoryStream(bytes)));
             else Assert.Equal(Encoding.UTF8.GetBytes(text), bytes);
+        }
+
+        [Fact]
+        public void BinFomateBuildsNoOtherType()
+        {
+            BinFomate formatter = new BinFomate();
+            Assert.Throws<SerializationException>(() => formatter.Deseryalize<OTest>(formatter.Seryalize(new Version(1, 0))));
         }
 
         private static void AssertSame(OTest expected, OTest actual)
