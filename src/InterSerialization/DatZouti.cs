@@ -21,7 +21,8 @@ namespace InterSerialization
             //  本地：
             //      "yyyy-MM-dd HH:mm:ss"
             string pat = @"\\/Date\((\d+)([\+\d]+)?\)\\/";
-            Match m = Regex.Match(konteni, pat);
+            Regex regex = new Regex(pat);
+            Match m = regex.Match(konteni);
             while (m.Success)
             {
                 string roliTemp = string.Empty;
@@ -34,9 +35,9 @@ namespace InterSerialization
                 dt = dt.ToLocalTime();
 
                 //  本地：
-                roliTemp = new Regex(pat).Replace(konteni, dt.ToString("yyyy-MM-dd HH:mm:ss"), 1);
+                roliTemp = regex.Replace(konteni, dt.ToString("yyyy-MM-dd HH:mm:ss"), 1);
                 if (!string.IsNullOrEmpty(roliTemp)) konteni = roliTemp;
-                m = Regex.Match(konteni, pat);
+                m = regex.Match(konteni);
             }
 
             return konteni;
