@@ -25,18 +25,18 @@ namespace InterSerialization
             Match m = regex.Match(konteni);
             while (m.Success)
             {
-                string roliTemp = string.Empty;
+                string replacedStr = string.Empty;
 
                 //  远程：
-                string szTotalMilliS = m.Groups[1].Value.ToString();
+                string szTotalMilliS = m.Groups[1].Value;
                 DateTime dt = new DateTime(1970, 1, 1);
                 dt = dt.AddMilliseconds(Int64.Parse(szTotalMilliS));
                 //  转成本地时区时间
                 dt = dt.ToLocalTime();
 
                 //  本地：
-                roliTemp = regex.Replace(konteni, dt.ToString("yyyy-MM-dd HH:mm:ss"), 1);
-                if (!string.IsNullOrEmpty(roliTemp)) konteni = roliTemp;
+                replacedStr = regex.Replace(konteni, dt.ToString("yyyy-MM-dd HH:mm:ss"), 1);
+                if (!string.IsNullOrEmpty(replacedStr)) konteni = replacedStr;
                 m = regex.Match(konteni);
             }
 
@@ -60,16 +60,16 @@ namespace InterSerialization
 
             while (m.Success)
             {
-                string roliTemp = string.Empty;
+                string jsonDateStr = string.Empty;
 
                 //  解析匹配到的时间
-                DateTime dtObjeck = DateTime.Parse(m.Value).ToUniversalTime();
+                DateTime dtObject = DateTime.Parse(m.Value).ToUniversalTime();
                 {
                     //  计算与(DateTime)1970-01-01 00:00:00.000之间的时间间隔
-                    TimeSpan ts = dtObjeck - DateTime.Parse("1970-01-01");
-                    roliTemp = string.Format(@"\/Date({0}+0800)\/", ts.TotalMilliseconds);
+                    TimeSpan ts = dtObject - DateTime.Parse("1970-01-01");
+                    jsonDateStr = string.Format(@"\/Date({0}+0800)\/", ts.TotalMilliseconds);
                     //  替换回去
-                    konteni = regex.Replace(konteni, roliTemp, 1);
+                    konteni = regex.Replace(konteni, jsonDateStr, 1);
                 }
                 m = regex.Match(konteni);
             }
