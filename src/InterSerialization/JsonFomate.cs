@@ -18,8 +18,8 @@ namespace InterSerialization
         public string Seryalize<T>(T obj)
         {
             string remakedObj = JsonConvert.SerializeObject(obj).FromJsonDateString();
-            byte[] kongraden = Encoding.UTF8.GetBytes(remakedObj);
-            return Encoding.UTF8.GetString(kongraden);
+            byte[] bytes = Encoding.UTF8.GetBytes(remakedObj);
+            return Encoding.UTF8.GetString(bytes);
         }
 
         /// <summary>
@@ -30,8 +30,8 @@ namespace InterSerialization
         public string Seryalize(object obj)
         {
             string remakedObj = JsonConvert.SerializeObject(obj).FromJsonDateString();
-            byte[] kongraden = Encoding.UTF8.GetBytes(remakedObj);
-            return Encoding.UTF8.GetString(kongraden);
+            byte[] bytes = Encoding.UTF8.GetBytes(remakedObj);
+            return Encoding.UTF8.GetString(bytes);
         }
 
         /// <summary>
@@ -43,8 +43,8 @@ namespace InterSerialization
         public byte[] Seryalize(object obj, Type t)
         {
             string remakedObj = JsonConvert.SerializeObject(obj).FromJsonDateString();
-            byte[] kongraden = Encoding.UTF8.GetBytes(remakedObj);
-            return kongraden;
+            byte[] bytes = Encoding.UTF8.GetBytes(remakedObj);
+            return bytes;
         }
 
         /// <summary>
