@@ -1,4 +1,3 @@
-using InterSerialization;
 using System;
 using System.Web;
 using System.Web.Security;
