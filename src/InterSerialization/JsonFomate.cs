@@ -43,8 +43,7 @@ namespace InterSerialization
         public byte[] Seryalize(object obj, Type t)
         {
             string remakedObj = JsonConvert.SerializeObject(obj).FromJsonDateString();
-            byte[] bytes = Encoding.UTF8.GetBytes(remakedObj);
-            return bytes;
+            return Encoding.UTF8.GetBytes(remakedObj);
         }
 
         /// <summary>
